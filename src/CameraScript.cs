@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class CameraScript : MonoBehaviour {
+	public  Transform target;
+	public  bool isNoTarget;
+	public  Camera settings;
+	public  float min_height;
+	IEnumerator  Start (){
+	   bool y=true;
+	  // The Player lookup waits 0.1 s and runs only when isNoTarget is set.
+	  yield return new WaitForSeconds(0.1f);
+	  if(isNoTarget==y)
+	  target = GameObject.FindWithTag("Player").transform;
+	}
+
+	void  LateUpdate (){
+	  if (target)
+		 MoveCamera();
+	}
+
+	void  MoveCamera (){
+	  // The camera keeps the offsets from settings relative to the target on both axes.
+	  float newp = target.position.x + settings.horizontalOffset;
+	  Vector3 pos = transform.position;
+	  pos.x = newp;
+	  transform.position = pos;
+	  newp = target.position.y + settings.verticalOffset;
+	  pos = transform.position;
+	  pos.y = newp;
+	  transform.position = pos;
+	  // Clamp the camera so it never drops below min_height.
+	  if(!(transform.position.y >= min_height))
+	  {
+		pos = transform.position;
+		pos.y = min_height;
+		transform.position = pos;
+	  }
+	}
+	void Update () {
+	
+	}
+}

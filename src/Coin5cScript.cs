@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+[RequireComponent(typeof(AudioSource))]
+public class Coin5cScript : MonoBehaviour {
+	public  AudioClip coinClip;
+	IEnumerator  OnTriggerEnter2D ( Collider2D hit   ){
+	  if(hit.gameObject.tag=="Player")
+	  {
+		  // Remove the collider first so that the coin can't score twice.
+		  Destroy(collider2D);
+		  ScoreSystem.myScore+=5;
+		  PlayerPrefs.SetInt("Score",ScoreSystem.myScore);
+	     animation.Play();
+	      // Sound plays only when the Sound pref is 0 or unset.
+	      if(PlayerPrefs.GetInt("Sound",0)==0)
+	      audio.PlayOneShot(coinClip);
+
+	      yield return new WaitForSeconds(1);
+
+		  Destroy(gameObject,0);
+	  }
+	}
+}
