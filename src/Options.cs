@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class Options : MonoBehaviour {
 	
-	public Camera cam;
+	public UnityEngine.Camera cam;
 	public Sprite DownClick;
 	public Sprite UpClick;
 	

@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class OptionsBack : MonoBehaviour {
 	
-	public Camera cam;
+	public UnityEngine.Camera cam;
 	public Sprite DownClick;
 	public Sprite UpClick;
 	

@@ -112,9 +112,9 @@ public class VehicleMobileController : MonoBehaviour
 					{
 						agla_tyre.rigidbody2D.AddTorque(-power_force);
 						// With smooth 2 at 60 fps, each frame closes about 3% of the gap to zoom.
-						Camera.main.orthographicSize = Mathf.Lerp(Camera.main.orthographicSize, zoom, Time.deltaTime * smooth);
+						UnityEngine.Camera.main.orthographicSize = Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, zoom, Time.deltaTime * smooth);
 					}
-					else Camera.main.orthographicSize = Mathf.Lerp(Camera.main.orthographicSize, normal, Time.deltaTime * smooth);
+					else UnityEngine.Camera.main.orthographicSize = Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, normal, Time.deltaTime * smooth);
 
 				if (isBrake == b)
 					if (isgrounded && !on_roof)
@@ -122,9 +122,9 @@ public class VehicleMobileController : MonoBehaviour
 						// The brake holds pichla_tyre's spin at zero every frame rather than
 						// adding counter-torque.
 						pichla_tyre.rigidbody2D.angularVelocity = 0;
-						Camera.main.orthographicSize = Mathf.Lerp(Camera.main.orthographicSize, zoom, Time.deltaTime * smooth);
+						UnityEngine.Camera.main.orthographicSize = Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, zoom, Time.deltaTime * smooth);
 					}
-					else Camera.main.orthographicSize = Mathf.Lerp(Camera.main.orthographicSize, normal, Time.deltaTime * smooth);
+					else UnityEngine.Camera.main.orthographicSize = Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, normal, Time.deltaTime * smooth);
 			}
 		}
 	}
