@@ -82,6 +82,7 @@ namespace UnityEngine
 		public static GameObject Find(string name) { return Engine.Active().Find(g => g.name == name); }
 		public static GameObject FindWithTag(string tag) { return Engine.Active().Find(g => g.tag == tag); }
 		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Active().FindAll(g => g.tag == tag).ToArray(); }
 	}
 
 	public class Component : Object
