@@ -206,13 +206,13 @@ namespace UnityEngine
 		static void Kill(Object o)
 		{
 			if (!o) return;
-			o.destroyed = true;
 			Component c = o as Component;
-			if (c != null) { c.gameObject.components.Remove(c); return; }
+			if (c != null) { c.destroyed = true; c.gameObject.components.Remove(c); return; }
 			GameObject g = (GameObject)o;
 			foreach (Transform t in g.transform.children.ToArray()) Kill(t.gameObject);
-			foreach (Component k in g.components) k.destroyed = true;
 			if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform); else roots.Remove(g);
+			foreach (Component k in g.components) k.destroyed = true;
+			g.destroyed = true;
 		}
 
 		/// <summary>Clones an object with its children and components into the scene; references to its own parts point at the clone's.</summary>
