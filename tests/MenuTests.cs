@@ -41,13 +41,11 @@ public class MenuTests : Scene
 		Assert.False(ui);
 	}
 
-	static SpriteRenderer Sprite(Component button) { return button.gameObject.AddComponent<SpriteRenderer>(); }
-
 	[Fact]
 	public void StartButtonLoadsTheSelector()
 	{
-		Start start = Add<Start>("Start");
-		SpriteRenderer sprite = Sprite(start);
+		Start start = Button<Start>("Start");
+		SpriteRenderer sprite = start.gameObject.GetComponent<SpriteRenderer>();
 		start.DownClick = new Sprite();
 		start.UpClick = new Sprite();
 		start.gameObject.SendMessage("OnMouseDown");
@@ -64,7 +62,7 @@ public class MenuTests : Scene
 	{
 		string[] menu = { "StartButton", "Start", "OptionsButton", "Options", "ExitButton", "Exit" };
 		string[] options = { "OptionsBackground", "Speaker", "No", "Yes", "BackButton", "Back", "GFXBackground", "GFXLow", "GFXHigh", "GFXText" };
-		foreach (string name in menu.Concat(options)) Sprite(Add<Animation>(name));
+		foreach (string name in menu.Concat(options)) Button<Animation>(name);
 		UnityEngine.Camera cam = Add<UnityEngine.Camera>("MenuCamera");
 		cam.gameObject.AddComponent<Animation>();
 		Options open = GameObject.Find("Options").AddComponent<Options>();
@@ -85,9 +83,9 @@ public class MenuTests : Scene
 	[Fact]
 	public void SoundButtonsSetTheVolumeAndTintOnHover()
 	{
-		AudioListenerOff off = Add<AudioListenerOff>("No");
-		AudioListenerOn on = Add<AudioListenerOn>("Yes");
-		SpriteRenderer offSprite = Sprite(off), onSprite = Sprite(on);
+		AudioListenerOff off = Button<AudioListenerOff>("No");
+		AudioListenerOn on = Button<AudioListenerOn>("Yes");
+		SpriteRenderer offSprite = off.gameObject.GetComponent<SpriteRenderer>(), onSprite = on.gameObject.GetComponent<SpriteRenderer>();
 		off.gameObject.SendMessage("OnMouseEnter");
 		Assert.Equal(Color.red, offSprite.color);
 		off.gameObject.SendMessage("OnMouseExit");
@@ -105,10 +103,9 @@ public class MenuTests : Scene
 	[Fact]
 	public void GraphicsButtonsSelectTheQualityLevel()
 	{
-		GFXHigh high = Add<GFXHigh>("GFXHigh");
-		GFXLow low = Add<GFXLow>("GFXLow");
-		SpriteRenderer sprite = Sprite(high);
-		Sprite(low);
+		GFXHigh high = Button<GFXHigh>("GFXHigh");
+		GFXLow low = Button<GFXLow>("GFXLow");
+		SpriteRenderer sprite = high.gameObject.GetComponent<SpriteRenderer>();
 		high.DownClick = new Sprite();
 		high.UpClick = new Sprite();
 		high.gameObject.SendMessage("OnMouseEnter");
@@ -124,9 +121,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void ExitQuits()
 	{
-		Exit exit = Add<Exit>("Exit");
-		Sprite(exit);
-		exit.gameObject.SendMessage("OnMouseUp");
+		Button<Exit>("Exit").gameObject.SendMessage("OnMouseUp");
 		Assert.True(Application.quit);
 	}
 

@@ -34,11 +34,20 @@ public abstract class Scene
 		Engine.Click(GUI.drawn.FindLast(d => d.style == style).screenCenter);
 	}
 
+	protected static T Button<T>(string name) where T : Component
+	{
+		T button = Add<T>(name);
+		button.gameObject.AddComponent<SpriteRenderer>();
+		return button;
+	}
+
+	/// <summary>Holds a key for the given seconds, then releases it for a frame.</summary>
 	protected static void Hold(KeyCode key, float seconds)
 	{
 		Input.held.Add(key);
 		Engine.Run(seconds);
 		Input.held.Remove(key);
+		Engine.Frame(0.02f);
 	}
 
 	protected static Texture Art() { return new Texture { width = 200, height = 100 }; }

@@ -43,10 +43,8 @@ public class SelectorTests : Scene
 	public void PanelFadesPlayTheirClips()
 	{
 		GameObject[] targets = Targets();
-		VehicleSelectionFade toLevels = Add<VehicleSelectionFade>("ToLevels");
-		LevelSelectionFade toVehicles = Add<LevelSelectionFade>("ToVehicles");
-		toLevels.gameObject.AddComponent<SpriteRenderer>();
-		toVehicles.gameObject.AddComponent<SpriteRenderer>();
+		VehicleSelectionFade toLevels = Button<VehicleSelectionFade>("ToLevels");
+		LevelSelectionFade toVehicles = Button<LevelSelectionFade>("ToVehicles");
 		toLevels.target = toVehicles.target = targets[0];
 		toLevels.target1 = toVehicles.target1 = targets[1];
 		toLevels.gameObject.SendMessage("OnMouseUpAsButton");
@@ -96,8 +94,7 @@ public class SelectorTests : Scene
 	{
 		CarSpawner spawner = Add<CarSpawner>("CarSpawner");
 		CarEnabler enabler = Add<CarEnabler>("CarEnabler");
-		BackToMainMenu back = Add<BackToMainMenu>("Back");
-		back.gameObject.AddComponent<SpriteRenderer>();
+		BackToMainMenu back = Button<BackToMainMenu>("Back");
 		back.spawner = spawner.transform;
 		back.enabler = enabler.transform;
 		back.gameObject.SendMessage("OnMouseUpAsButton");
