@@ -29,7 +29,6 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public float angularVelocity;
-		// Only the impulse mode is called: the force changes the velocity at once.
 		public void AddForce(Vector2 force, ForceMode2D mode) { velocity = velocity + force; }
 		public void AddTorque(float torque) { angularVelocity += torque * Time.deltaTime; }
 	}

@@ -34,7 +34,7 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		public float z, w;
 		public static Quaternion identity { get { return Euler(Vector3.zero); } }
 		public static Quaternion Euler(Vector3 euler)
 		{

@@ -7,8 +7,8 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum KeyCode { A, C, D, R, S, W, Escape, Mouse0 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum ForceMode2D { Force, Impulse }
+	public enum TouchPhase { Began, Stationary, Ended, Canceled }
+	public enum ForceMode2D { Impulse }
 
 	public struct Touch
 	{
