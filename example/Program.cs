@@ -4,28 +4,14 @@
 using System;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
 	static void Main()
 	{
 		Application.LoadLevel("Track0");
 		Engine.Frame(0.02f);
-
-		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
-		cam.AddComponent<UnityEngine.Camera>().orthographicSize = 15;
-		CameraScript follow = cam.AddComponent<CameraScript>();
-		follow.isNoTarget = true;
-		follow.settings = new Camera();
-
-		GameControl control = new GameObject("GameControl") { tag = "GameControl" }.AddComponent<GameControl>();
-		control.uad = new GameObject("uad");
-		control.uad.AddComponent<AdManager>();
-		control.spawnpoint = new GameObject("SpawnPoint").transform;
-		control.spawnpoint.position = new Vector3(0, 5, 0);
-		control.game_sound = new GameObject("Music");
-		control.game_sound.AddComponent<AudioSource>();
-		control.bg_ = control.pause_title = control.gameover_title = new Texture();
-		control.Vehicles = new[] { Car() };
+		GameControl control = Track();
+		Transform cam = UnityEngine.Camera.main.transform;
 
 		float time = 0;
 		string line;
@@ -43,9 +29,31 @@ static class Program
 			CarController driver = car.gameObject.GetComponent<CarController>();
 			Console.WriteLine("t={0:F1}s car {1} rot {2:F1} | front tyre spin {3:F1} | camera size {4:F2} at {5} | {6}",
 				time, (Vector2)car.position, car.eulerAngles.z, driver.agla_tyre.rigidbody2D.angularVelocity,
-				UnityEngine.Camera.main.orthographicSize, (Vector2)cam.transform.position,
+				UnityEngine.Camera.main.orthographicSize, (Vector2)cam.position,
 				control.gameOver_ ? "game over" : control.pause_ ? "paused" : "driving");
 		}
+	}
+
+	/// <summary>The objects a track scene holds: the main camera following the player, and a GameControl
+	/// with its spawn point at (0, 5), music, ad object and one car prefab. The tests build their tracks with it too.</summary>
+	public static GameControl Track()
+	{
+		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<UnityEngine.Camera>().orthographicSize = 15;
+		CameraScript follow = cam.AddComponent<CameraScript>();
+		follow.isNoTarget = true;
+		follow.settings = new Camera();
+
+		GameControl control = new GameObject("GameControl") { tag = "GameControl" }.AddComponent<GameControl>();
+		control.uad = new GameObject("uad");
+		control.uad.AddComponent<AdManager>();
+		control.spawnpoint = new GameObject("SpawnPoint").transform;
+		control.spawnpoint.position = new Vector3(0, 5, 0);
+		control.game_sound = new GameObject("Music");
+		control.game_sound.AddComponent<AudioSource>();
+		control.bg_ = control.pause_title = control.gameover_title = new Texture();
+		control.Vehicles = new[] { Car() };
+		return control;
 	}
 
 	/// <summary>The vehicle prefab: body, raycast point, two tyres with bodies, engine sound.</summary>

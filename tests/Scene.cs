@@ -54,23 +54,13 @@ public abstract class Scene
 
 	protected static AudioSource Music() { return Add<AudioSource>("Music"); }
 
-	/// <summary>A track as its scene holds it: main camera following the player, GameControl with a car prefab that it spawns at (0, 5).</summary>
+	/// <summary>A track as the example builds it, with a broken-crate prefab on the car and a style per GameControl button.</summary>
 	protected static GameControl Level(string name = "Track0")
 	{
 		Application.LoadLevel(name);
 		Engine.Frame(0.02f);
-		UnityEngine.Camera cam = Add<UnityEngine.Camera>("Main Camera", "MainCamera");
-		cam.orthographicSize = 15;
-		CameraScript follow = cam.gameObject.AddComponent<CameraScript>();
-		follow.isNoTarget = true;
-		follow.settings = new Camera();
-		GameControl control = Add<GameControl>("GameControl", "GameControl");
-		control.uad = Add<AdManager>("uad").gameObject;
-		control.spawnpoint = new GameObject("Spawn").transform;
-		control.spawnpoint.position = new Vector3(0, 5, 0);
-		control.game_sound = Music().gameObject;
-		control.Vehicles = new[] { Car() };
-		control.bg_ = control.pause_title = control.gameover_title = Art();
+		GameControl control = Program.Track();
+		control.Vehicles[0].GetComponent<CarController>().crate = Prefab("BrokenCrate", "Broken").transform;
 		control.pause_btn = new GUIStyle(); control.menu_btn = new GUIStyle(); control.restart_btn = new GUIStyle(); control.resume_btn = new GUIStyle();
 		Engine.Frame(0.02f);
 		return control;
@@ -78,26 +68,6 @@ public abstract class Scene
 
 	protected static GameObject Player { get { return GameObject.FindWithTag("Player"); } }
 	protected static CarController Driver { get { return Player.GetComponent<CarController>(); } }
-
-	static GameObject Car()
-	{
-		GameObject car = Engine.Prefab("Car");
-		car.tag = "Player";
-		car.AddComponent<Rigidbody2D>();
-		car.AddComponent<Collider2D>();
-		car.AddComponent<AudioSource>();
-		car.AddComponent<MotorPitch>();
-		CarController driver = car.AddComponent<CarController>();
-		driver.car = car.transform;
-		driver.raycast = Child(car, "Raycast", 0).transform;
-		driver.agla_tyre = Child(car, "FrontTyre", 1.5f);
-		driver.pichla_tyre = Child(car, "RearTyre", -1.5f);
-		driver.agla_tyre.AddComponent<Rigidbody2D>();
-		driver.pichla_tyre.AddComponent<Rigidbody2D>();
-		driver.power_force = 100;
-		driver.crate = Prefab("BrokenCrate", "Broken").transform;
-		return car;
-	}
 
 	protected static GameObject Prefab(string name, string tag)
 	{
