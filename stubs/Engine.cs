@@ -124,7 +124,7 @@ namespace UnityEngine
 					MonoBehaviour b = c as MonoBehaviour;
 					if (!b || !b.enabled || !b.gameObject.activeInHierarchy || b.started == starting) continue;
 					b.started = true;
-					GUI.matrix = Matrix4x4.identity;
+					if (name == "OnGUI") GUI.matrix = Matrix4x4.identity;
 					Send(b, name, null);
 				}
 		}
