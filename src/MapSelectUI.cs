@@ -52,9 +52,7 @@ public class MapSelectUI : MonoBehaviour {
 			if(GUI.Button(new Rect(Swidth/2-306/2,Sheight/2+100,306, 218), string.Empty,ok_btn))Application.LoadLevel (2);
 		}else{
 			if(GUI.Button(new Rect(Swidth/2-447/2,Sheight/2+100,447,218),"Buy:"+price[selectedMap-1]+"$",buy_btn)){
-				// Coins must exceed the price; equal is not enough. For example, 500 coins against
-				// a price of 500 buys nothing.
-				if (PlayerPrefs.GetInt("Score",0) > price[selectedMap-1]){
+				if (PlayerPrefs.GetInt("Score",0) >= price[selectedMap-1]){
 					PlayerPrefs.SetInt ("Score", (PlayerPrefs.GetInt("Score")-price[selectedMap-1]));
 					PlayerPrefs.SetInt("Lock"+selectedMap, 1);
 				}

@@ -131,7 +131,7 @@ public class MenuTests : Scene
 		map.bg_ = Art();
 		map.lock_ = Art();
 		map.Tracks_ = new[] { Art(), Art() };
-		map.price = new[] { 150 };
+		map.price = new[] { 200 };
 		map.left_btn = new GUIStyle(); map.right_btn = new GUIStyle(); map.ok_btn = new GUIStyle(); map.buy_btn = new GUIStyle(); map.coin_ = new GUIStyle();
 		map.game_sound = Music().gameObject;
 		Engine.Frame(0.02f);
@@ -149,7 +149,7 @@ public class MenuTests : Scene
 		Assert.Equal(1, PlayerPrefs.GetInt("Track"));
 		Assert.Contains(GUI.drawn, d => d.image == map.lock_);
 		Assert.DoesNotContain(GUI.drawn, d => d.style == map.right_btn || d.style == map.ok_btn);
-		Assert.Contains(GUI.drawn, d => d.style == map.buy_btn && d.text == "Buy:150$");
+		Assert.Contains(GUI.drawn, d => d.style == map.buy_btn && d.text == "Buy:200$");
 		Press(map.buy_btn);
 		Assert.Equal(0, PlayerPrefs.GetInt("Lock1"));
 
@@ -162,8 +162,8 @@ public class MenuTests : Scene
 		}
 		Press(map.buy_btn);
 		Assert.Equal(1, PlayerPrefs.GetInt("Lock1"));
-		Assert.Equal(50, PlayerPrefs.GetInt("Score"));
-		Assert.Contains(GUI.drawn, d => d.style == map.coin_ && d.text == "50");
+		Assert.Equal(0, PlayerPrefs.GetInt("Score"));
+		Assert.Contains(GUI.drawn, d => d.style == map.coin_ && d.text == "0");
 		Press(map.ok_btn);
 		Assert.Equal(2, Application.loadedLevel);
 
