@@ -34,8 +34,8 @@ public static class Program
 		}
 	}
 
-	/// <summary>The objects a track scene holds: the main camera following the player, and a GameControl
-	/// with its spawn point at (0, 5), music, ad object and one car prefab. The tests build their tracks with it too.</summary>
+	/// <summary>The objects a track scene holds: the main camera following the player, the ground under the tyres,
+	/// and a GameControl with its spawn point at (0, 5), music, ad object and one car prefab. The tests build their tracks with it too.</summary>
 	public static GameControl Track()
 	{
 		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -43,6 +43,7 @@ public static class Program
 		CameraScript follow = cam.AddComponent<CameraScript>();
 		follow.isNoTarget = true;
 		follow.settings = new Camera();
+		new GameObject("Ground").AddComponent<Collider2D>().box = new Rect(-100, 2.5f, 2100, 1);
 
 		GameControl control = new GameObject("GameControl") { tag = "GameControl" }.AddComponent<GameControl>();
 		control.uad = new GameObject("uad");

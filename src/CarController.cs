@@ -81,7 +81,7 @@ public class CarController : MonoBehaviour {
 
 	  RaycastHit2D hit= Physics2D.Raycast(raycast.position, -Vector2.up , distToGround);
 
-	distance = hit.point.y-transform.position.y;
+	distance = hit.collider ? hit.point.y-transform.position.y : 0;
 	trigfunction= car.TransformDirection(Vector3.right);
 	force.Set(trigfunction.x,trigfunction.y);
 	// The sign of the car's right-axis x sets on_roof, and exactly 0 leaves it unchanged.
@@ -91,7 +91,8 @@ public class CarController : MonoBehaviour {
 	if(!(trigfunction.x<=0))
 		on_roof=false;
 	Debug.Log("adsd"+distance);
-	// A hit more than 1 unit below the car means grounded, and exactly -1 keeps the last state.
+	// A hit more than 1 unit below the car means grounded, a missed ray (distance 0) means in the
+	// air, and exactly -1 keeps the last state.
 	if(!(distance>=-1))
 		isgrounded=true;
 

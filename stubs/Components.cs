@@ -22,7 +22,11 @@ namespace UnityEngine
 		public Color color = Color.white;
 	}
 
-	public class Collider2D : Behaviour {}
+	/// <summary>The host may give it a box, placed from its object's position, for rays to hit; the empty default hits nothing.</summary>
+	public class Collider2D : Behaviour
+	{
+		public Rect box;
+	}
 
 	/// <summary>Forces change the velocities at once; each frame moves the body by them.</summary>
 	public class Rigidbody2D : Component

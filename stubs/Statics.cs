@@ -162,6 +162,7 @@ namespace UnityEngine
 	public struct RaycastHit2D
 	{
 		public Vector2 point;
+		public Collider2D collider;
 	}
 
 	public class Collision2D
@@ -169,11 +170,37 @@ namespace UnityEngine
 		public GameObject gameObject;
 	}
 
-	/// <summary>No colliders are solved: a ray hits nothing, and ignored pairs are only remembered.</summary>
+	/// <summary>No contacts are solved: a ray hits the nearest collider box on it, and ignored pairs are only remembered.</summary>
 	public static class Physics2D
 	{
 		internal static readonly HashSet<Tuple<Collider2D, Collider2D>> ignored = new HashSet<Tuple<Collider2D, Collider2D>>();
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return new RaycastHit2D(); }
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
+		{
+			RaycastHit2D hit = new RaycastHit2D();
+			direction = direction.normalized;
+			foreach (GameObject g in Engine.Active())
+			{
+				Collider2D c = g.collider2D;
+				if (!c || !c.enabled || c.box.width <= 0 || c.box.height <= 0) continue;
+				Vector3 p = g.transform.position;
+				float near = 0, far = distance;
+				if (Slab(origin.x, direction.x, p.x + c.box.x, c.box.width, ref near, ref far) && Slab(origin.y, direction.y, p.y + c.box.y, c.box.height, ref near, ref far))
+				{
+					distance = near;
+					hit = new RaycastHit2D { point = origin + direction * near, collider = c };
+				}
+			}
+			return hit;
+		}
+		/// <summary>Narrows the stretch [near, far] of the ray to where it is between min and min + size on one axis.</summary>
+		static bool Slab(float origin, float direction, float min, float size, ref float near, ref float far)
+		{
+			if (direction == 0) return origin >= min && origin <= min + size;
+			float a = (min - origin) / direction, b = (min + size - origin) / direction;
+			near = Math.Max(near, Math.Min(a, b));
+			far = Math.Min(far, Math.Max(a, b));
+			return near <= far;
+		}
 		public static void IgnoreCollision(Collider2D collider1, Collider2D collider2) { ignored.Add(Tuple.Create(collider1, collider2)); }
 		public static bool GetIgnoreCollision(Collider2D collider1, Collider2D collider2)
 		{

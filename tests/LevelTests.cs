@@ -234,7 +234,7 @@ public class LevelTests : Scene
 		Assert.Equal(0, driver.pichla_tyre.rigidbody2D.angularVelocity);
 
 		Rigidbody2D body = Player.rigidbody2D;
-		Player.transform.position = Vector3.zero;
+		Player.transform.position = new Vector3(0, 20, 0);
 		Hold(KeyCode.A, 0.1f);
 		float spin = body.angularVelocity;
 		Assert.True(spin > 0);
