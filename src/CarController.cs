@@ -112,14 +112,14 @@ public class CarController : MonoBehaviour {
 	   agla_tyre.rigidbody2D.AddTorque(-power_force);
 	   UnityEngine.Camera.main.orthographicSize =Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, zoom, Time.deltaTime*smooth);   // Set zoom smoothly
 	 }
-	 else
+	 else if(!Input.GetKey(KeyCode.S))
 	   UnityEngine.Camera.main.orthographicSize =Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, normal, Time.deltaTime*smooth);   // Set zoom smoothly
 	 if(Input.GetKey(KeyCode.S))
 	 {
 	   pichla_tyre.rigidbody2D.angularVelocity =0;
 	   UnityEngine.Camera.main.orthographicSize =Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, zoom, Time.deltaTime*smooth);   // Set zoom smoothly
 	 }
-	 else
+	 else if(!Input.GetKey(KeyCode.W))
 	   UnityEngine.Camera.main.orthographicSize =Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, normal, Time.deltaTime*smooth);   // Set zoom smoothly
 
 	}
