@@ -3,10 +3,10 @@ using UnityEngine;
 [System.Serializable]
 public class PauseMenu : MonoBehaviour
 {
-	GameObject target1;
-	GameObject target2;
-	GameObject target3;
-	GameObject target4;
+	public GameObject target1;
+	public GameObject target2;
+	public GameObject target3;
+	public GameObject target4;
 	public bool isNoTarget;
 	public GameObject testObject;
 	public bool isPause = false;
@@ -20,7 +20,7 @@ public class PauseMenu : MonoBehaviour
 		// be active by then.
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 
-		// The targets are assigned only when isNoTarget is set in the Inspector.
+		// With isNoTarget set the targets are found by tag; otherwise they are set in the Inspector.
 		if (isNoTarget == b)
 		{
 			target1 = GameObject.FindWithTag ("Shell");

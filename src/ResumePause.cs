@@ -3,10 +3,10 @@ using UnityEngine;
 [System.Serializable]
 public class ResumePause : MonoBehaviour
 {
-	GameObject target1;
-	GameObject target2;
-	GameObject target3;
-	GameObject target4;
+	public GameObject target1;
+	public GameObject target2;
+	public GameObject target3;
+	public GameObject target4;
 	public bool isNoTarget;
 	public GameObject testObject;
 	public GameObject testObject1;

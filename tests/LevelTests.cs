@@ -13,7 +13,8 @@ public class LevelTests : Scene
 		panel.SetActive(false);
 		PauseMenu pause = Button<PauseMenu>("Pause");
 		ResumePause resume = Button<ResumePause>("Resume");
-		pause.isNoTarget = resume.isNoTarget = true;
+		resume.isNoTarget = true;
+		pause.target1 = hud[0]; pause.target2 = hud[1]; pause.target3 = hud[2]; pause.target4 = Player;
 		pause.testObject = resume.testObject1 = panel;
 		resume.testObject = pause.gameObject;
 		Engine.Run(0.2f);
