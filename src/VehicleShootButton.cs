@@ -49,8 +49,8 @@ public class VehicleShootButton : MonoBehaviour
 		{
 			FireButoon();
 	
-			// A held finger does not refire, because Fire_Btn_down is cleared once that finger is
-			// already tracked.
+			// A held finger does not refire, because Fire_Btn_down is cleared each frame and set only
+			// by a new finger's touch in the zone.
 			if (Fire_Btn_down)
 			{
 				((BulletScript)testObject.GetComponent(typeof(BulletScript))).FireRocket();
@@ -64,6 +64,7 @@ public class VehicleShootButton : MonoBehaviour
 	public void FireButoon()
 	{
 		int count = Input.touchCount;
+		Fire_Btn_down = false;
 
 		for (int i = 0; i < count; i++)
 		{
@@ -91,7 +92,6 @@ public class VehicleShootButton : MonoBehaviour
 					if (touch.phase == TouchPhase.Began)
 						Fire_Btn_down = true;
 				}
-				else Fire_Btn_down = false;
 
 			if (lastFingerId == touch.fingerId)
 				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)

@@ -96,6 +96,7 @@ public class LevelTests : Scene
 		{
 			Input.touches.Clear();
 			Input.touches.Add(new Touch { fingerId = 3, position = new Vector2(100, 100), phase = phase });
+			Input.touches.Add(new Touch { fingerId = 4, position = new Vector2(900, 400) });
 			Engine.Frame(0.02f);
 			Assert.Equal(4, Count("Rocket"));
 		}
