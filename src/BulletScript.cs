@@ -22,10 +22,10 @@ public class BulletScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The flash shows only on the physics step that reads the button press, and is hidden again on
-	/// the next step.
+	/// The flash shows only on the frame that reads the button press, and is hidden again on the
+	/// next frame.
 	/// </summary>
-	public void FixedUpdate()
+	public void Update()
 	{
 		if (Input.GetButtonDown ("Fire1"))
 		{
