@@ -8,10 +8,9 @@ public class CameraScript : MonoBehaviour {
 	public  Camera settings;
 	public  float min_height;
 	IEnumerator  Start (){
-	   bool y=true;
 	  // The Player lookup waits 0.1 s and runs only when isNoTarget is set.
 	  yield return new WaitForSeconds(0.1f);
-	  if(isNoTarget==y)
+	  if(isNoTarget)
 	  target = GameObject.FindWithTag("Player").transform;
 	}
 

@@ -22,10 +22,9 @@ public class CarChooser : MonoBehaviour {
 	/// true, several flags are set.
 	/// </summary>
 	public virtual void OnMouseUp () {
-		bool b = true;
 		// The "VehSelected" animation plays only on the target whose flag is true. Nothing is
 		// played to clear the highlight on the others.
-		if ((is4x4 == b)) {
+		if (is4x4) {
 			target.animation.Play("VehSelected");
 			var spawnerObject = objectWithOtherScript;
 			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehOne = true;
@@ -33,7 +32,7 @@ public class CarChooser : MonoBehaviour {
 			var spawnerObject = objectWithOtherScript;
 			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehOne = false;
 		}
-		if ((isSport == b)) {
+		if (isSport) {
 			target1.animation.Play("VehSelected");
 			var spawnerObject = objectWithOtherScript;
 			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehTwo = true;
@@ -41,7 +40,7 @@ public class CarChooser : MonoBehaviour {
 			var spawnerObject = objectWithOtherScript;
 			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehTwo = false;
 		}
-		if ((isSuperSport == b)) {
+		if (isSuperSport) {
 			target2.animation.Play("VehSelected");
 			var spawnerObject = objectWithOtherScript;
 			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehThree = true;
@@ -49,7 +48,7 @@ public class CarChooser : MonoBehaviour {
 			var spawnerObject = objectWithOtherScript;
 			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehThree = false;
 		}
-		if ((isBike == b)) {
+		if (isBike) {
 			target3.animation.Play("VehSelected");
 			var spawnerObject = objectWithOtherScript;
 			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehFour = true;

@@ -69,12 +69,11 @@ public class CarController : MonoBehaviour {
 	}
 
 	void Update () {
-		 bool y=true;
          // The flip check runs before the game-over return, so it still runs after game over.
          Check_If_Car_Is_Flipped();
 		if(gameControl.gameOver_) return;
 		
-	 if(isRaycastDebug==y)
+	 if(isRaycastDebug)
 	  Debug.DrawRay(raycast.position, -Vector2.up*distToGround , Color.red);
 
 

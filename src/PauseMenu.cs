@@ -15,13 +15,12 @@ public class PauseMenu : MonoBehaviour
 
 	public System.Collections.IEnumerator Start()
 	{
-		bool b = true;
 		// Tag lookups run 0.1 s after start; FindWithTag sees only active objects, so these must
 		// be active by then.
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 
 		// With isNoTarget set the targets are found by tag; otherwise they are set in the Inspector.
-		if (isNoTarget == b)
+		if (isNoTarget)
 		{
 			target1 = GameObject.FindWithTag ("Shell");
 			target2 = GameObject.FindWithTag ("Bullet");

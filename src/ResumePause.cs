@@ -15,10 +15,9 @@ public class ResumePause : MonoBehaviour
 
 	public System.Collections.IEnumerator Start() 
 	{
-		bool b = true;
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		
-		if (isNoTarget == b)
+		if (isNoTarget)
 		{
 			target1 = GameObject.FindWithTag ("Shell");
 			target2 = GameObject.FindWithTag ("Bullet");

@@ -98,8 +98,6 @@ public class VehicleMobileController : MonoBehaviour
 
 	public void Update()
 	{
-		bool b = true;
-
 		if (!game_control.gameOver_ && !game_control.pause_)
 		{
 			FireButoon();
@@ -107,7 +105,7 @@ public class VehicleMobileController : MonoBehaviour
 			// Fire_Btn stays true while the tracked finger is down inside this button's zone.
 			if (Fire_Btn)
 			{
-				if (isGas == b)
+				if (isGas)
 					if (isgrounded && !on_roof)
 					{
 						agla_tyre.rigidbody2D.AddTorque(-power_force);
@@ -116,7 +114,7 @@ public class VehicleMobileController : MonoBehaviour
 					}
 					else UnityEngine.Camera.main.orthographicSize = Mathf.Lerp(UnityEngine.Camera.main.orthographicSize, normal, Time.deltaTime * smooth);
 
-				if (isBrake == b)
+				if (isBrake)
 					if (isgrounded && !on_roof)
 					{
 						// The brake holds pichla_tyre's spin at zero every frame rather than
@@ -179,7 +177,6 @@ public class VehicleMobileController : MonoBehaviour
 
 	public void Awake()
 	{
-		bool b = true;
 		Swidth = 1280;
 		Sheight = 800;
 		// The layout is 1280x800. At 1920 px wide, ratio.x is 1.5, which gives a 240x228 button.
@@ -187,24 +184,22 @@ public class VehicleMobileController : MonoBehaviour
 		ratio.x = Screen.width / Swidth;
 		ratio.y = Screen.height / Sheight;
 
-		if (isGas == b)
+		if (isGas)
 			touchZone = new Rect(Screen.width - 160 * ratio.x - 20, Screen.height - 152 * ratio.x - 20, 160 * ratio.x, 152 * ratio.x);
 
 		// If both flags are set, the brake zone overwrites the gas zone.
-		if (isBrake == b)
+		if (isBrake)
 			touchZone = new Rect(20, Screen.height - 152 * ratio.x - 20, 160 * ratio.x, 152 * ratio.x);
 	}
 
 	public void OnGUI()
 	{
-		bool b = true;
-
 		if (!game_control.gameOver_ && !game_control.pause_)
 		{
-			if (isGas == b)
+			if (isGas)
 				GUI.Button(touchZone, string.Empty, Gas_btn_style);
 
-			if (isBrake == b)
+			if (isBrake)
 				GUI.Button(touchZone, string.Empty, Brake_btn_style);
 		}
 	}
