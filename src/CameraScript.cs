@@ -21,13 +21,11 @@ public class CameraScript : MonoBehaviour {
 
 	void  MoveCamera (){
 	  // The camera keeps the offsets from settings relative to the target on both axes.
-	  float newp = target.position.x + settings.horizontalOffset;
 	  Vector3 pos = transform.position;
-	  pos.x = newp;
+	  pos.x = target.position.x + settings.horizontalOffset;
 	  transform.position = pos;
-	  newp = target.position.y + settings.verticalOffset;
 	  pos = transform.position;
-	  pos.y = newp;
+	  pos.y = target.position.y + settings.verticalOffset;
 	  transform.position = pos;
 	  // Clamp the camera so it never drops below min_height.
 	  if(!(transform.position.y >= min_height))

@@ -26,35 +26,27 @@ public class CarChooser : MonoBehaviour {
 		// played to clear the highlight on the others.
 		if (is4x4) {
 			target.animation.Play("VehSelected");
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehOne = true;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehOne = true;
 		} else {
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehOne = false;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehOne = false;
 		}
 		if (isSport) {
 			target1.animation.Play("VehSelected");
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehTwo = true;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehTwo = true;
 		} else {
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehTwo = false;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehTwo = false;
 		}
 		if (isSuperSport) {
 			target2.animation.Play("VehSelected");
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehThree = true;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehThree = true;
 		} else {
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehThree = false;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehThree = false;
 		}
 		if (isBike) {
 			target3.animation.Play("VehSelected");
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehFour = true;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehFour = true;
 		} else {
-			var spawnerObject = objectWithOtherScript;
-			(spawnerObject.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehFour = false;
+			(objectWithOtherScript.GetComponent(typeof(CarSpawner)) as CarSpawner).isVehFour = false;
 		}
 	}
 	

@@ -21,9 +21,8 @@ public class CratesSpawner : MonoBehaviour {
 		if(tracking){
 			// Tracking starts at the first drop, so the first batch falls at the placed position.
 			// After that the spawner sits 140 units ahead of the player in x.
-			float playerPos = player_.transform.position.x + 140;
 			Vector3 newPos = gameObject.transform.position;
-			newPos.x = playerPos;
+			newPos.x = player_.transform.position.x + 140;
 			gameObject.transform.position = newPos;
 		}
 		// Once gameOver_ is set, drops stop for good, because nothing starts the invoke again.

@@ -64,10 +64,8 @@ public class Options : MonoBehaviour {
 	/// </summary>
 	public virtual void OnMouseUpAsButton () {
 		(this.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = UpClick;
-		var menuCamera = cam;
-		(menuCamera.animation as Animation).Play("CameraMenuOptions");
-		// The six main menu items fade out here, while lines 67 to 76 fade in the ten options
-		// items.
+		cam.animation.Play("CameraMenuOptions");
+		// The six main menu items fade out here, while the ten options items below fade in.
 		target.animation.Play("FadeOut");
 		target1.animation.Play("FadeOut");
 		target2.animation.Play("FadeOut");

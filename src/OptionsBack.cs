@@ -64,8 +64,7 @@ public class OptionsBack : MonoBehaviour {
 	/// </summary>
 	public virtual void OnMouseUpAsButton () {
 		(this.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = UpClick;
-		var menuCamera = cam;
-		(menuCamera.animation as Animation).Play("CameraMenuOptionsBack");
+		cam.animation.Play("CameraMenuOptionsBack");
 		target.animation.Play("FadeIn");
 		target1.animation.Play("FadeIn");
 		target2.animation.Play("FadeIn");

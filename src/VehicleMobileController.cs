@@ -135,9 +135,7 @@ public class VehicleMobileController : MonoBehaviour
 		{
 			var touch = Input.GetTouch(i);
 			var hitTouchZone = false;
-			var fingerPos = new Vector2();
-
-			fingerPos = touch.position;
+			var fingerPos = touch.position;
 			// Touch positions start at the bottom-left and GUI rects at the top-left. On an 800 px
 			// screen, touch y 100 becomes 700.
 			fingerPos.y = Screen.height - fingerPos.y;

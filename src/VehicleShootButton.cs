@@ -40,7 +40,7 @@ public class VehicleShootButton : MonoBehaviour
 	{
 		((BulletScript)testObject.GetComponent(typeof(BulletScript))).FireRocket();
 		((BulletScript)testObject1.GetComponent(typeof(BulletScript))).FireRocket();
-		((Renderer)flash).renderer.enabled=(true);
+		flash.renderer.enabled=true;
 	}
 
 	public void Update()
@@ -56,7 +56,7 @@ public class VehicleShootButton : MonoBehaviour
 				((BulletScript)testObject.GetComponent(typeof(BulletScript))).FireRocket();
 				((BulletScript)testObject1.GetComponent(typeof(BulletScript))).FireRocket();
 				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = UpClick;
-				((Renderer)flash).renderer.enabled=(true);
+				flash.renderer.enabled=true;
 			}
 		}
 	}
@@ -70,9 +70,7 @@ public class VehicleShootButton : MonoBehaviour
 		{
 			var touch = Input.GetTouch(i);
 			var hitTouchZone = false;
-			var fingerPos = new Vector2();
-
-			fingerPos = touch.position;
+			var fingerPos = touch.position;
 			// This flips the touch y to top-left GUI coordinates to match touchZone.
 			fingerPos.y = Screen.height - fingerPos.y;
 			if (touchZone.Contains(fingerPos))
