@@ -23,7 +23,7 @@ public class MainUI : MonoBehaviour {
 	public int h;
 	[System.NonSerialized]
 	static string package_id = "com.belronia.crazy.hill.drive.master";
-	string selbevo = "market://search?q=pub:Belronia";
+	string publisher_link = "market://search?q=pub:Belronia";
 	string game_link = "market://details?id=" + package_id;
 	public GameObject game_sound;
 	// Used to show what each code does, so if player did not turn off sound system it will play//
